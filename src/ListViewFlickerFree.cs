@@ -42,13 +42,13 @@ namespace nodesCatch.Base
 
                     foreach (ListViewItem item in Items)
                     {
-                        font = item.SubItems[i].Font;
                         string text = item.SubItems[i].Text;
 
                         // If this item has a longer string value than anything else, get it
                         if (text.Length > longestText.Length)
                         {
                             longestText = text;
+                            font = item.SubItems[i].Font;
                         }
                     }
 
