@@ -42,7 +42,7 @@ namespace nodesCatch.Base
 
                     foreach (ListViewItem item in Items)
                     {
-                        string text = item.SubItems[i].Text;
+                        string text = i < item.SubItems.Count ? item.SubItems[i].Text : "";
 
                         // If this item has a longer string value than anything else, get it
                         if (text.Length > longestText.Length)
@@ -58,6 +58,7 @@ namespace nodesCatch.Base
                     // Set the new with of the column
                     col.Width = Math.Max(width, textWidth);
                 }
+                g.Dispose();
 
                 ResumeLayout();
             }

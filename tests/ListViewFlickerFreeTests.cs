@@ -39,6 +39,7 @@ public class ListViewFlickerFreeTests
             note.Font = new Font(list.Font.FontFamily, 24);
             one.SubItems.Add("1");
             list.Items.Add(new ListViewItem(new[] { "two", "short", "22" }));
+            list.Items.Add("x");
             list.AutoResizeColumns();
             using (Graphics g = list.CreateGraphics())
             {
@@ -48,16 +49,13 @@ public class ListViewFlickerFreeTests
     }
 
     [Fact]
-    public void KeepsHeaderWidthWithNoItemsOrMissingCells()
+    public void KeepsHeaderWidthWithNoItems()
     {
         using (var form = new Form())
         {
             ListViewFlickerFree list = Show(form);
             list.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             int header = list.Columns[1].Width;
-            list.AutoResizeColumns();
-            Assert.Equal(header, list.Columns[1].Width);
-            list.Items.Add("x");
             list.AutoResizeColumns();
             Assert.Equal(header, list.Columns[1].Width);
         }
